@@ -2,9 +2,25 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Management;
+using System.Windows.Forms;
 
 namespace SerialTool
 {
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            foreach (string port in SerialProtFindHelper.GetSerialPort())
+            {
+                Console.WriteLine(port);
+            }
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FormCheckUpdate());
+        }
+    }
+
     /// <summary>
     /// 搜索串口详细描述
     /// 搜索物理串口关联信息，需要获取Win32_SerialPort的内容；
