@@ -7,7 +7,7 @@ set -eu
 stubs=$(cd "$(dirname "$0")" && pwd)
 root=$(cd "${1:-$stubs/update-server/sample}" && pwd)
 port=${PORT:-8765}
-table=$(realpath "${WMI_DATA:-$stubs/System.Management/devices.txt}")
+table=$(realpath -m "${WMI_DATA:-$stubs/System.Management/devices.txt}")
 work=$(mktemp -d)
 python3 "$stubs/update-server/server.py" "$port" "$root" & server=$!
 trap 'kill $server; rm -rf "$work"' EXIT
