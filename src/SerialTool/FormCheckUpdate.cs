@@ -29,15 +29,16 @@ namespace SerialTool
             try
             {
                 wp = WebRequest.Create(URL);
-                wr = wp.GetResponse();
-                s = wr.GetResponseStream();
+                using (wr = wp.GetResponse())
+                using (s = wr.GetResponseStream())
+                {
+                    doc = new XmlDocument();
+                    // With no resolver, Load does not fetch external DTDs or entities that the
+                    // downloaded file refers to.
+                    doc.XmlResolver = null;
 
-                doc = new XmlDocument();
-                // With no resolver, Load does not fetch external DTDs or entities that the
-                // downloaded file refers to.
-                doc.XmlResolver = null;
-
-                doc.Load(s);
+                    doc.Load(s);
+                }
             }
             catch (Exception ex)
             {
@@ -59,27 +60,24 @@ namespace SerialTool
             }
 
             string scrData= node.InnerText.ToString();
-            // Keeps the dotted text for display, because scrData loses its dots below.
+            // Keeps the dotted text for display.
             string strLanict= scrData;
-            if (scrData.Contains("."))
+            Version server;
+            if (scrData.Contains(".") && Version.TryParse(scrData, out server))
             {
-                // Both versions lose their dots and are compared as whole numbers; for example,
-                // "1.0.5" becomes 105. Convert.ToInt32 throws if anything other than digits
-                // remains, and this code is outside the try above.
-                scrData = scrData.Replace(".", "");
+                // Both versions are compared part by part, a missing part counting as 0:
+                // 1.1 is newer than 1.0.5, and 1.0 equals 1.0.0.
+                Version client = new Version(Application.ProductVersion.ToString());
+                Func<Version, Version> full = v => new Version(v.Major, v.Minor, Math.Max(v.Build, 0), Math.Max(v.Revision, 0));
+                int result = full(server).CompareTo(full(client));
 
-                string scrClient = Application.ProductVersion.ToString();
-                scrClient = scrClient.Replace(".", "");
-
-                Convert.ToInt32(scrData);
-
-                if (Convert.ToInt32(scrData) > Convert.ToInt32(scrClient))
+                if (result > 0)
                 {
                     labelCurrentVersion.Text += "最新版本为：Version "+ strLanict;
                     linkLabelWeb.Visible = true;
                     linkLabelWeb.Text = "Update";
                 }
-                else if (Convert.ToInt32(scrData) == Convert.ToInt32(scrClient))
+                else
                 {
                     labelCurrentVersion.Text += "已经是最新版本，无需更新！";
                     linkLabelWeb.Visible = false;
@@ -98,16 +96,16 @@ namespace SerialTool
         {
             WebRequest wp = WebRequest.Create(URL);
 
-            WebResponse wr = wp.GetResponse();
+            using (WebResponse wr = wp.GetResponse())
+            using (Stream s = wr.GetResponseStream())
+            {
+                XmlDocument myXmlDocument = new XmlDocument();
+                myXmlDocument.XmlResolver = null;
 
-            Stream s = wr.GetResponseStream();
-
-            XmlDocument myXmlDocument = new XmlDocument();
-            myXmlDocument.XmlResolver = null;
-
-            // Load the stream into the XmlDocument ...
-            myXmlDocument.Load(s);
-            return myXmlDocument;
+                // Load the stream into the XmlDocument ...
+                myXmlDocument.Load(s);
+                return myXmlDocument;
+            }
         }
 
         private void linkLabelWeb_Click(object sender, EventArgs e)

@@ -24,8 +24,6 @@ public class UpdateCheckTests : IDisposable
         string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "server.py");
         server = Process.Start(new ProcessStartInfo("python3", $"\"{script}\" {port} \"{root}\"") { UseShellExecute = false });
         WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
-        // FormCheckUpdate leaves its responses open: two connections a host would stall a third check.
-        ServicePointManager.DefaultConnectionLimit = 10;
         for (int i = 0; i < 50; i++)
         {
             try { new TcpClient("127.0.0.1", port).Close(); break; }
@@ -65,7 +63,11 @@ public class UpdateCheckTests : IDisposable
     public void LoadComparesServerVersionWithOwn()
     {
         AssertLoad("<U><Version>1.0.5</Version></U>", Current + "最新版本为：Version 1.0.5", "Update", true);
+        AssertLoad("<U><Version>1.1</Version></U>", Current + "最新版本为：Version 1.1", "Update", true);
         AssertLoad("<U><Version>1.0.0</Version></U>", Current + "已经是最新版本，无需更新！", "Update", false);
+        AssertLoad("<U><Version>1.0.0.0</Version></U>", Current + "已经是最新版本，无需更新！", "Update", false);
+        AssertLoad("<U><Version>0.9.9</Version></U>", Current + "已经是最新版本，无需更新！", "Update", false);
+        AssertLoad("<U><Version>1.0.5-beta</Version></U>", Current + "获取网络版本信息格式错误！", "网站获取", true);
         AssertLoad("<U><Version>105</Version></U>", Current + "获取网络版本信息格式错误！", "网站获取", true);
         AssertLoad("<U><Info><Version>1.0.5</Version></Info></U>", Current + "获取网络版本信息失败", "Update", true);
         WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + FreePort());
