@@ -18,7 +18,7 @@ namespace SerialTool
         private void FormCheckUpdate_Load(object sender, EventArgs e)
         {
             // The trailing line breaks leave room for the status text appended below.
-            labelCurrentVersion.Text = "当前版本为：Version " + Application.ProductVersion.ToString() + "\r\n\r\n";
+            labelCurrentVersion.Text = "当前版本为：Version " + Application.ProductVersion + "\r\n\r\n";
 
             XmlDocument doc;
             string URL = "http://www.vendor.example/ServerUpdateFile/SerialPort/ServerUpdate.xml";
@@ -59,21 +59,19 @@ namespace SerialTool
                 return;
             }
 
-            string scrData= node.InnerText.ToString();
-            // Keeps the dotted text for display.
-            string strLanict= scrData;
+            string scrData= node.InnerText;
             Version server;
             if (scrData.Contains(".") && Version.TryParse(scrData, out server))
             {
                 // Both versions are compared part by part, a missing part counting as 0:
                 // 1.1 is newer than 1.0.5, and 1.0 equals 1.0.0.
-                Version client = new Version(Application.ProductVersion.ToString());
+                Version client = new Version(Application.ProductVersion);
                 Func<Version, Version> full = v => new Version(v.Major, v.Minor, Math.Max(v.Build, 0), Math.Max(v.Revision, 0));
                 int result = full(server).CompareTo(full(client));
 
                 if (result > 0)
                 {
-                    labelCurrentVersion.Text += "最新版本为：Version "+ strLanict;
+                    labelCurrentVersion.Text += "最新版本为：Version "+ scrData;
                     linkLabelWeb.Visible = true;
                     linkLabelWeb.Text = "Update";
                 }
