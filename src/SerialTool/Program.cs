@@ -43,13 +43,11 @@ namespace SerialTool
         private static string[] MulGetHardwareInfo(HardwareEnum hardType, string propKey)
         {
             List<string> Serial = new List<string>();
-            ManagementObjectCollection moReturn;
             try
             {
                 using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from " + hardType))
                 {
-                    moReturn = searcher.Get();
-                    foreach (ManagementObject mo in moReturn)
+                    foreach (ManagementObject mo in searcher.Get())
                     {
                         // Devices without this property are skipped rather than throwing on
                         // ToString.
